@@ -1,0 +1,106 @@
+using System.Diagnostics;
+using System.Reflection;
+using BGPowerCopy;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// The real Main form, run on its own UI thread as Program runs it, with stubs/ first on PATH.
+/// Tests reach its private parts by reflection and answer the dialogs it shows.
+/// </summary>
+sealed class RunningMain : IDisposable
+{
+    public static readonly string Log = Path.Combine(Path.GetTempPath(), "bglog.txt");
+    static readonly string Fakes = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bg-fakes")).FullName;
+
+    static RunningMain()
+    {
+        string dir = AppDomain.CurrentDomain.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(dir, "stubs")))
+        {
+            dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+        }
+        Environment.SetEnvironmentVariable("PATH", Path.Combine(dir, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH"));
+    }
+
+    public readonly Main Form;
+    readonly Thread thread;
+
+    public RunningMain()
+    {
+        var shown = new ManualResetEvent(false);
+        Main form = null;
+        thread = new Thread(() =>
+        {
+            form = new Main();
+            form.Shown += (s, e) => shown.Set();
+            Application.Run(form);
+        });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        Assert.True(shown.WaitOne(20000), "the window did not open");
+        Form = form;
+    }
+
+    public T Get<T>(string field) => (T)typeof(Main).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
+
+    public T Ui<T>(Func<T> func) => (T)Form.Invoke(func);
+
+    public void Ui(Action action) => Form.Invoke(action);
+
+    /// <summary>Clicks without waiting, since a click may show a modal dialog.</summary>
+    public void Click(string button) => Form.BeginInvoke(new Action(() => Get<Button>(button).PerformClick()));
+
+    public void Type(string source, string destination) => Ui(() =>
+    {
+        Get<TextBox>("origineTBX").Text = source;
+        Get<TextBox>("destinazioneTBX").Text = destination;
+    });
+
+    /// <summary>Waits for the next dialog, answers it and returns its message (or its title).</summary>
+    public string Answer(DialogResult result)
+    {
+        Form dialog = null;
+        WaitUntil(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Modal)) != null, "no dialog was shown");
+        string text = (string)dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog) ?? dialog.Text;
+        dialog.Invoke(new Action(() => dialog.DialogResult = result));
+        WaitUntil(() => !Application.OpenForms.Cast<Form>().Contains(dialog), "the dialog did not close");
+        return text;
+    }
+
+    public bool Exited(int milliseconds = 10000) => thread.Join(milliseconds);
+
+    public static void WaitUntil(Func<bool> condition, string failure, int milliseconds = 20000)
+    {
+        var deadline = DateTime.Now.AddMilliseconds(milliseconds);
+        while (!condition())
+        {
+            Assert.True(DateTime.Now < deadline, failure);
+            Thread.Sleep(50);
+        }
+    }
+
+    /// <summary>Puts a script of the tests' own first on PATH, in place of a stand-in.</summary>
+    public static void Fake(string name, string script)
+    {
+        string path = Path.Combine(Fakes, name);
+        File.WriteAllText(path, "#!/bin/sh\n" + script + "\n");
+        Process.Start("chmod", $"+x \"{path}\"").WaitForExit();
+        if (!Environment.GetEnvironmentVariable("PATH").StartsWith(Fakes))
+        {
+            Environment.SetEnvironmentVariable("PATH", Fakes + ":" + Environment.GetEnvironmentVariable("PATH"));
+        }
+    }
+
+    public static void Unfake(string name) => File.Delete(Path.Combine(Fakes, name));
+
+    public void Dispose()
+    {
+        if (thread.IsAlive)
+        {
+            Form.BeginInvoke(new Action(() => Form.Close()));
+            thread.Join(10000);
+        }
+    }
+}
