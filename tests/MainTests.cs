@@ -13,11 +13,58 @@ public class MainTests : IDisposable
         File.WriteAllText(Path.Combine(source, "a.txt"), "a");
         File.WriteAllText(Path.Combine(source, "sub", "b.txt"), "b");
         File.WriteAllText(Path.Combine(destination, "extra.txt"), "x");
+        File.SetLastWriteTime(Path.Combine(source, "a.txt"), DateTime.Now.AddHours(-1));
     }
 
     public void Dispose() => Directory.Delete(Path.GetDirectoryName(source), true);
 
     string Dst(string name) => Path.Combine(destination, name);
+
+    static void Pick(RunningMain app, string button, string box, string folder)
+    {
+        app.Ui(() => app.Get<FolderBrowserDialog>("folderBrowserDialog1").SelectedPath = folder);
+        app.Click(button);
+        app.Answer(DialogResult.OK);
+        RunningMain.WaitUntil(() => app.Ui(() => !app.Get<TextBox>(box).Enabled), "the picked folder did not fill the box");
+        Assert.Equal(folder, app.Ui(() => app.Get<TextBox>(box).Text));
+    }
+
+    static void WaitForIdle(RunningMain app) =>
+        RunningMain.WaitUntil(() => app.Ui(() => app.Get<Button>("GoBTN").Enabled && !app.Get<Button>("StopBTN").Enabled && !app.Get<ProgressBar>("progressBar1").Visible), "the window did not go back to idle");
+
+    void Copy(RunningMain app, string option)
+    {
+        app.Ui(() =>
+        {
+            app.Get<CheckBox>("opzioniCHK").Checked = true;
+            if (option != null) app.Get<CheckBox>(option).Checked = true;
+        });
+        app.Type(source, destination);
+        app.Click("GoBTN");
+        Assert.StartsWith("BG-PowerCopy ha terminato la copia in ", app.Answer(DialogResult.No));
+        WaitForIdle(app);
+    }
+
+    /// <summary>A copier that copies, then keeps the run going, so that it can be stopped.</summary>
+    static IDisposable SlowCopier()
+    {
+        RunningMain.Fake("rsync", "/usr/bin/rsync \"$@\"\ncase \"$*\" in *--dry-run*) ;; *) exec sleep 30 ;; esac");
+        return new Cleanup(() => RunningMain.Unfake("rsync"));
+    }
+
+    sealed class Cleanup : IDisposable
+    {
+        readonly Action action;
+        public Cleanup(Action action) { this.action = action; }
+        public void Dispose() => action();
+    }
+
+    static void StartSlowCopy(RunningMain app, string source, string destination)
+    {
+        app.Type(source, destination);
+        app.Click("GoBTN");
+        RunningMain.WaitUntil(() => app.Ui(() => app.Get<ProgressBar>("progressBar1").Value == 100), "the progress bar did not move");
+    }
 
     static Color Pixel(Image image) => ((Bitmap)image).GetPixel(0, 0);
 
@@ -37,6 +84,120 @@ public class MainTests : IDisposable
             app.Ui(() => typeof(Control).GetMethod("OnMouseEnter", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(folder, new object[] { EventArgs.Empty }));
             Assert.Equal(Pixel("folder_hover"), Pixel(folder.BackgroundImage));
             Assert.NotEqual(Pixel("folder_normal"), Pixel(folder.BackgroundImage));
+        }
+    }
+
+    [Fact]
+    public void Copy_MirrorsTheSourceThenResetsTheWindow()
+    {
+        using (var app = new RunningMain())
+        {
+            app.Type(source, destination);
+            app.Click("GoBTN");
+
+            Assert.StartsWith("BG-PowerCopy ha terminato la copia in ", app.Answer(DialogResult.No));
+            Assert.Equal("a", File.ReadAllText(Dst("a.txt")));
+            Assert.Equal("b", File.ReadAllText(Dst("sub/b.txt")));
+            Assert.True(Directory.Exists(Dst("sub/vuota")));
+            Assert.False(File.Exists(Dst("extra.txt")));
+            WaitForIdle(app);
+            Assert.Equal("", app.Ui(() => app.Get<TextBox>("origineTBX").Text + app.Get<TextBox>("destinazioneTBX").Text));
+        }
+    }
+
+    [Fact]
+    public void Options_EachBoxChangesWhatTheCopyDoesAndUncheckingOptionsClearsThem()
+    {
+        using (var app = new RunningMain())
+        {
+            // "Non eliminare ..." copies with /E, which keeps what only the destination holds.
+            Copy(app, "copySubdirectoriesCHK");
+            Assert.True(File.Exists(Dst("extra.txt")));
+            Assert.Equal("b", File.ReadAllText(Dst("sub/b.txt")));
+
+            // "Copia nuovi e/o modificati" (/XO) leaves a destination file newer than the source.
+            File.WriteAllText(Dst("a.txt"), "newer");
+            Copy(app, "excludeoldCHK");
+            Assert.Equal("newer", File.ReadAllText(Dst("a.txt")));
+
+            // A file of the same size and time counts as the same: only "Sovrascrivi tutto" (/IS) copies it.
+            File.WriteAllText(Dst("a.txt"), "z");
+            File.SetLastWriteTime(Dst("a.txt"), File.GetLastWriteTime(Path.Combine(source, "a.txt")));
+            Copy(app, null);
+            Assert.Equal("z", File.ReadAllText(Dst("a.txt")));
+            Copy(app, "allfilesCHK");
+            Assert.Equal("a", File.ReadAllText(Dst("a.txt")));
+
+            var boxes = new[] { "allfilesCHK", "excludeoldCHK", "copySubdirectoriesCHK" };
+            app.Ui(() =>
+            {
+                app.Get<CheckBox>("opzioniCHK").Checked = true;
+                foreach (var box in boxes) app.Get<CheckBox>(box).Checked = true;
+                app.Get<CheckBox>("opzioniCHK").Checked = false;
+            });
+            Assert.All(boxes, box => Assert.False(app.Get<CheckBox>(box).Checked));
+            Assert.False(app.Get<Panel>("panel1").Enabled);
+        }
+    }
+
+    [Fact]
+    public void Simulate_WithPickedFoldersListsButChangesNothingAndKeepsThePaths()
+    {
+        using (var app = new RunningMain())
+        {
+            Pick(app, "SelOrigineBTN", "origineTBX", source);
+            Pick(app, "SelDestBTN", "destinazioneTBX", destination);
+            app.Click("TestBTN");
+
+            Assert.StartsWith("BG-PowerCopy ha terminato la simulazione in ", app.Answer(DialogResult.No));
+            WaitForIdle(app);
+            Assert.False(File.Exists(Dst("a.txt")));
+            Assert.True(File.Exists(Dst("extra.txt")));
+            Assert.Contains("a.txt", File.ReadAllText(RunningMain.Log));
+            Assert.Equal(source, app.Ui(() => app.Get<TextBox>("origineTBX").Text));
+            Assert.Equal(destination, app.Ui(() => app.Get<TextBox>("destinazioneTBX").Text));
+        }
+    }
+
+    [Fact]
+    public void Stop_AfterYesKillsTheRunAndGoesBackToIdle()
+    {
+        using (SlowCopier())
+        using (var app = new RunningMain())
+        {
+            StartSlowCopy(app, source, destination);
+            RunningMain.WaitUntil(() => System.Text.RegularExpressions.Regex.IsMatch(app.Ui(() => app.Get<Button>("GoBTN").Text), @"^\d\d:\d\d:\d\d$"), "no elapsed time on the button");
+
+            app.Click("StopBTN");
+            Assert.Equal("Sei sicuro di voler interrompere la copia?", app.Answer(DialogResult.No));
+            Assert.False(app.Get<System.Diagnostics.Process>("process").HasExited);
+
+            app.Click("StopBTN");
+            app.Answer(DialogResult.Yes);
+            WaitForIdle(app);
+            Assert.True(app.Get<System.Diagnostics.Process>("process").HasExited);
+            Assert.Equal(source, app.Ui(() => app.Get<TextBox>("origineTBX").Text));
+        }
+    }
+
+    [Fact]
+    public void Reset_ClearsPathsAndOptionsAndEnablesTheBoxes()
+    {
+        using (var app = new RunningMain())
+        {
+            Pick(app, "SelOrigineBTN", "origineTBX", source);
+            app.Ui(() =>
+            {
+                app.Get<TextBox>("destinazioneTBX").Text = destination;
+                app.Get<CheckBox>("opzioniCHK").Checked = true;
+                app.Get<CheckBox>("allfilesCHK").Checked = true;
+            });
+
+            app.Click("ResetBTN");
+            RunningMain.WaitUntil(() => app.Ui(() => app.Get<TextBox>("origineTBX").Enabled), "the source box was not enabled");
+            Assert.Equal("", app.Ui(() => app.Get<TextBox>("origineTBX").Text + app.Get<TextBox>("destinazioneTBX").Text));
+            Assert.Null(app.Get<string>("originePath"));
+            Assert.False(app.Ui(() => app.Get<CheckBox>("opzioniCHK").Checked || app.Get<CheckBox>("allfilesCHK").Checked));
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Reflection;
 using BGPowerCopy;
@@ -6,11 +7,14 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The real Main form, run on its own UI thread as Program runs it, with stubs/ first on PATH.
+/// The real Main form, run by Application.Run as Program runs it, with stubs/ first on PATH.
 /// Tests reach its private parts by reflection and answer the dialogs it shows.
 /// </summary>
 sealed class RunningMain : IDisposable
 {
+    // One UI thread runs every window in turn: under Mono, awaits on the UI thread resume only on
+    // the first thread that ran a window.
+    static readonly BlockingCollection<RunningMain> Starts = new BlockingCollection<RunningMain>();
     public static readonly string Log = Path.Combine(Path.GetTempPath(), "bglog.txt");
     static readonly string Fakes = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bg-fakes")).FullName;
 
@@ -21,26 +25,33 @@ sealed class RunningMain : IDisposable
         {
             dir = Path.GetDirectoryName(dir.TrimEnd('/'));
         }
-        Environment.SetEnvironmentVariable("PATH", Path.Combine(dir, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH"));
+        string stubs = Path.Combine(dir, "stubs");
+        Environment.SetEnvironmentVariable("PATH", stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
+        Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", "/usr/share/alsa/alsa.conf:" + Path.Combine(stubs, "asound.conf"));
+        var ui = new Thread(() =>
+        {
+            foreach (var app in Starts.GetConsumingEnumerable()) app.Run();
+        }) { IsBackground = true };
+        ui.SetApartmentState(ApartmentState.STA);
+        ui.Start();
     }
 
-    public readonly Main Form;
-    readonly Thread thread;
+    public Main Form { get; private set; }
+    readonly ManualResetEvent shown = new ManualResetEvent(false);
+    readonly ManualResetEvent ended = new ManualResetEvent(false);
 
     public RunningMain()
     {
-        var shown = new ManualResetEvent(false);
-        Main form = null;
-        thread = new Thread(() =>
-        {
-            form = new Main();
-            form.Shown += (s, e) => shown.Set();
-            Application.Run(form);
-        });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
+        Starts.Add(this);
         Assert.True(shown.WaitOne(20000), "the window did not open");
-        Form = form;
+    }
+
+    void Run()
+    {
+        Form = new Main();
+        Form.Shown += (s, e) => shown.Set();
+        Application.Run(Form);
+        ended.Set();
     }
 
     public T Get<T>(string field) => (T)typeof(Main).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
@@ -62,14 +73,14 @@ sealed class RunningMain : IDisposable
     public string Answer(DialogResult result)
     {
         Form dialog = null;
-        WaitUntil(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Modal)) != null, "no dialog was shown");
+        WaitUntil(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Modal)) != null, "no dialog was shown: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Text)));
         string text = (string)dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog) ?? dialog.Text;
         dialog.Invoke(new Action(() => dialog.DialogResult = result));
         WaitUntil(() => !Application.OpenForms.Cast<Form>().Contains(dialog), "the dialog did not close");
         return text;
     }
 
-    public bool Exited(int milliseconds = 10000) => thread.Join(milliseconds);
+    public bool Exited(int milliseconds = 10000) => ended.WaitOne(milliseconds);
 
     public static void WaitUntil(Func<bool> condition, string failure, int milliseconds = 20000)
     {
@@ -97,10 +108,10 @@ sealed class RunningMain : IDisposable
 
     public void Dispose()
     {
-        if (thread.IsAlive)
+        if (!ended.WaitOne(0))
         {
             Form.BeginInvoke(new Action(() => Form.Close()));
-            thread.Join(10000);
+            ended.WaitOne(10000);
         }
     }
 }
