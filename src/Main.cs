@@ -98,6 +98,9 @@ namespace BGPowerCopy
         private void ExecuteProcess()
         {
             processExecuted = true;
+            // A simulation that showed a warning or was stopped leaves processTested set, and
+            // Process_Exited checks it first: clear it so that this run ends as a copy.
+            processTested = false;
 
             string originePath = GetPath(this.originePath,origineTBX);
             string destinazionePath = GetPath(this.destinazionePath,destinazioneTBX);

@@ -160,6 +160,34 @@ public class MainTests : IDisposable
     }
 
     [Fact]
+    public void WrongInput_WarnsAndRunsNothing_ThenACopyStillEndsAsACopy()
+    {
+        using (var app = new RunningMain())
+        {
+            string missing = Path.Combine(destination, "manca");
+            foreach (var button in new[] { "GoBTN", "TestBTN" })
+            {
+                foreach (var (from, to, warning) in new[]
+                {
+                    (missing, destination, "Il percorso di origine non è valido!"),
+                    (source, missing, "Il percorso di destinazione non è valido!"),
+                    (source, source, "Il percorso di DESTINAZIONE deve essere \ndiverso da quello d'ORIGINE!"),
+                })
+                {
+                    app.Type(from, to);
+                    app.Click(button);
+                    Assert.Equal(warning, app.Answer(DialogResult.OK));
+                    Assert.False(app.Ui(() => app.Get<Button>("StopBTN").Enabled));
+                }
+            }
+            Assert.False(File.Exists(Dst("a.txt")));
+
+            Copy(app, null);
+            Assert.Equal("", app.Ui(() => app.Get<TextBox>("origineTBX").Text));
+        }
+    }
+
+    [Fact]
     public void Stop_AfterYesKillsTheRunAndGoesBackToIdle()
     {
         using (SlowCopier())
