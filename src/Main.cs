@@ -262,6 +262,10 @@ namespace BGPowerCopy
         /// </summary>
         private async void Process_Exited(object sender, EventArgs e)
         {
+            // The last output line can be handled before the process counts as exited, which
+            // would leave isCopying true and make button1 kill a finished run instead of exiting.
+            isCopying = false;
+
             // Check the flags in this order so that a stopped run never shows the "finished"
             // dialog. Clear each flag here, or the next exit would take the wrong branch.
             if (processKilled == true)
@@ -291,8 +295,7 @@ namespace BGPowerCopy
                 }));
 
                 // This flag is set when exit was asked for during a copy. The delayed second click
-                // reaches Application.Exit only after an output callback has seen the process
-                // exited and turned isCopying false.
+                // reaches Application.Exit, since isCopying was turned false above.
                 if (processExited == true)
                 {
                     // The async lambda is async void, so Invoke returns at the first await. The
@@ -387,8 +390,8 @@ namespace BGPowerCopy
                 }
             }));
 
-            // isCopying is refreshed only when a line arrives. Before any output it stays false,
-            // so button1 exits the app directly instead of killing.
+            // isCopying is set when a line arrives and cleared in Process_Exited. Before any output
+            // it stays false, so button1 exits the app directly instead of killing.
             if (process.HasExited == true)
             {
                 isCopying = false;

@@ -228,4 +228,23 @@ public class MainTests : IDisposable
             Assert.False(app.Ui(() => app.Get<CheckBox>("opzioniCHK").Checked || app.Get<CheckBox>("allfilesCHK").Checked));
         }
     }
+
+    [Fact]
+    public void Exit_DuringACopyKillsTheRunFirstAndAfterACopyExits()
+    {
+        using (SlowCopier())
+        using (var app = new RunningMain())
+        {
+            StartSlowCopy(app, source, destination);
+            app.Click("button1");
+            Assert.True(app.Exited());
+            Assert.True(app.Get<System.Diagnostics.Process>("process").HasExited);
+        }
+        using (var app = new RunningMain())
+        {
+            Copy(app, null);
+            app.Click("button1");
+            Assert.True(app.Exited());
+        }
+    }
 }
