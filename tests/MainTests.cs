@@ -247,4 +247,48 @@ public class MainTests : IDisposable
             Assert.True(app.Exited());
         }
     }
+
+    [Fact]
+    public void ViewResults_YesOpensTheLogInNotepad()
+    {
+        string shown = Path.Combine(destination, "..", "notepad.txt");
+        RunningMain.Fake("notepad.exe", $"echo \"$@\" > \"{shown}\"");
+        try
+        {
+            using (var app = new RunningMain())
+            {
+                app.Type(source, destination);
+                app.Click("GoBTN");
+                app.Answer(DialogResult.Yes);
+                RunningMain.WaitUntil(() => File.Exists(shown), "notepad was not started");
+                Assert.Equal(RunningMain.Log, File.ReadAllText(shown).Trim());
+                Assert.Contains("a.txt", File.ReadAllText(RunningMain.Log));
+            }
+        }
+        finally
+        {
+            RunningMain.Unfake("notepad.exe");
+        }
+    }
+
+    [Fact]
+    public void Link_OpensTheSiteThroughCmdStart()
+    {
+        string asked = Path.Combine(destination, "..", "cmd.txt");
+        RunningMain.Fake("cmd", $"echo \"$@\" > \"{asked}\"");
+        try
+        {
+            using (var app = new RunningMain())
+            {
+                var link = app.Get<LinkLabel>("linkLabel1");
+                app.Ui(() => typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) }));
+                RunningMain.WaitUntil(() => File.Exists(asked), "cmd was not started");
+                Assert.Equal("/c start https://normenia.example", File.ReadAllText(asked).Trim());
+            }
+        }
+        finally
+        {
+            RunningMain.Unfake("cmd");
+        }
+    }
 }
