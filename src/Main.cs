@@ -299,11 +299,12 @@ namespace BGPowerCopy
                 if (processExited == true)
                 {
                     // The async lambda is async void, so Invoke returns at the first await. The
-                    // delay and the click then continue on the UI thread.
+                    // delay and the click then continue on the UI thread. The handler is called
+                    // directly, since PerformClick does nothing while the window is in the tray.
                     Invoke(new Action(async () =>
                     {
                         await Task.Delay(500);
-                        button1.PerformClick();
+                        button1_Click(button1, EventArgs.Empty);
                     }));
                 }
             }

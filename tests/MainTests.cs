@@ -291,4 +291,30 @@ public class MainTests : IDisposable
             RunningMain.Unfake("cmd");
         }
     }
+
+    static void Minimise(RunningMain app)
+    {
+        app.Ui(() => app.Form.WindowState = FormWindowState.Minimized);
+        RunningMain.WaitUntil(() => !app.Ui(() => app.Form.Visible), "minimising did not hide the window");
+    }
+
+    [Fact]
+    public void Tray_MinimiseHidesTheWindowAndEsciKillsTheRunAndExits()
+    {
+        // Minimising needs a window manager, as on a desktop.
+        var windowManager = System.Diagnostics.Process.Start("openbox");
+        Thread.Sleep(1000);
+        using (new Cleanup(windowManager.Kill))
+        using (SlowCopier())
+        using (var app = new RunningMain())
+        {
+            StartSlowCopy(app, source, destination);
+            Minimise(app);
+            Assert.True(app.Get<bool>("toolTipShown"));
+
+            app.Ui(() => app.Get<ToolStripMenuItem>("esciToolStripMenuItem").PerformClick());
+            Assert.True(app.Exited());
+            Assert.True(app.Get<System.Diagnostics.Process>("process").HasExited);
+        }
+    }
 }
