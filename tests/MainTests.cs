@@ -32,13 +32,12 @@ public class MainTests : IDisposable
     static void WaitForIdle(RunningMain app) =>
         RunningMain.WaitUntil(() => app.Ui(() => app.Get<Button>("GoBTN").Enabled && !app.Get<Button>("StopBTN").Enabled && !app.Get<ProgressBar>("progressBar1").Visible), "the window did not go back to idle");
 
-    void Copy(RunningMain app, string option)
+    void Copy(RunningMain app, string option = null)
     {
-        app.Ui(() =>
+        if (option != null)
         {
-            app.Get<CheckBox>("opzioniCHK").Checked = true;
-            if (option != null) app.Get<CheckBox>(option).Checked = true;
-        });
+            app.Ui(() => app.Get<CheckBox>("opzioniCHK").Checked = app.Get<CheckBox>(option).Checked = true);
+        }
         app.Type(source, destination);
         app.Click("GoBTN");
         Assert.StartsWith("BG-PowerCopy ha terminato la copia in ", app.Answer(DialogResult.No));
@@ -46,20 +45,10 @@ public class MainTests : IDisposable
     }
 
     /// <summary>A copier that copies, then keeps the run going, so that it can be stopped.</summary>
-    static IDisposable SlowCopier()
-    {
+    static IDisposable SlowCopier() =>
         RunningMain.Fake("rsync", "/usr/bin/rsync \"$@\"\ncase \"$*\" in *--dry-run*) ;; *) exec sleep 30 ;; esac");
-        return new Cleanup(() => RunningMain.Unfake("rsync"));
-    }
 
-    sealed class Cleanup : IDisposable
-    {
-        readonly Action action;
-        public Cleanup(Action action) { this.action = action; }
-        public void Dispose() => action();
-    }
-
-    static void StartSlowCopy(RunningMain app, string source, string destination)
+    void StartSlowCopy(RunningMain app)
     {
         app.Type(source, destination);
         app.Click("GoBTN");
@@ -92,15 +81,11 @@ public class MainTests : IDisposable
     {
         using (var app = new RunningMain())
         {
-            app.Type(source, destination);
-            app.Click("GoBTN");
-
-            Assert.StartsWith("BG-PowerCopy ha terminato la copia in ", app.Answer(DialogResult.No));
+            Copy(app);
             Assert.Equal("a", File.ReadAllText(Dst("a.txt")));
             Assert.Equal("b", File.ReadAllText(Dst("sub/b.txt")));
             Assert.True(Directory.Exists(Dst("sub/vuota")));
             Assert.False(File.Exists(Dst("extra.txt")));
-            WaitForIdle(app);
             Assert.Equal("", app.Ui(() => app.Get<TextBox>("origineTBX").Text + app.Get<TextBox>("destinazioneTBX").Text));
         }
     }
@@ -123,7 +108,7 @@ public class MainTests : IDisposable
             // A file of the same size and time counts as the same: only "Sovrascrivi tutto" (/IS) copies it.
             File.WriteAllText(Dst("a.txt"), "z");
             File.SetLastWriteTime(Dst("a.txt"), File.GetLastWriteTime(Path.Combine(source, "a.txt")));
-            Copy(app, null);
+            Copy(app);
             Assert.Equal("z", File.ReadAllText(Dst("a.txt")));
             Copy(app, "allfilesCHK");
             Assert.Equal("a", File.ReadAllText(Dst("a.txt")));
@@ -182,7 +167,7 @@ public class MainTests : IDisposable
             }
             Assert.False(File.Exists(Dst("a.txt")));
 
-            Copy(app, null);
+            Copy(app);
             Assert.Equal("", app.Ui(() => app.Get<TextBox>("origineTBX").Text));
         }
     }
@@ -193,7 +178,7 @@ public class MainTests : IDisposable
         using (SlowCopier())
         using (var app = new RunningMain())
         {
-            StartSlowCopy(app, source, destination);
+            StartSlowCopy(app);
             RunningMain.WaitUntil(() => System.Text.RegularExpressions.Regex.IsMatch(app.Ui(() => app.Get<Button>("GoBTN").Text), @"^\d\d:\d\d:\d\d$"), "no elapsed time on the button");
 
             app.Click("StopBTN");
@@ -235,14 +220,14 @@ public class MainTests : IDisposable
         using (SlowCopier())
         using (var app = new RunningMain())
         {
-            StartSlowCopy(app, source, destination);
+            StartSlowCopy(app);
             app.Click("button1");
             Assert.True(app.Exited());
             Assert.True(app.Get<System.Diagnostics.Process>("process").HasExited);
         }
         using (var app = new RunningMain())
         {
-            Copy(app, null);
+            Copy(app);
             app.Click("button1");
             Assert.True(app.Exited());
         }
@@ -252,22 +237,15 @@ public class MainTests : IDisposable
     public void ViewResults_YesOpensTheLogInNotepad()
     {
         string shown = Path.Combine(destination, "..", "notepad.txt");
-        RunningMain.Fake("notepad.exe", $"echo \"$@\" > \"{shown}\"");
-        try
+        using (RunningMain.Fake("notepad.exe", $"echo \"$@\" > \"{shown}\""))
+        using (var app = new RunningMain())
         {
-            using (var app = new RunningMain())
-            {
-                app.Type(source, destination);
-                app.Click("GoBTN");
-                app.Answer(DialogResult.Yes);
-                RunningMain.WaitUntil(() => File.Exists(shown), "notepad was not started");
-                Assert.Equal(RunningMain.Log, File.ReadAllText(shown).Trim());
-                Assert.Contains("a.txt", File.ReadAllText(RunningMain.Log));
-            }
-        }
-        finally
-        {
-            RunningMain.Unfake("notepad.exe");
+            app.Type(source, destination);
+            app.Click("GoBTN");
+            app.Answer(DialogResult.Yes);
+            RunningMain.WaitUntil(() => File.Exists(shown), "notepad was not started");
+            Assert.Equal(RunningMain.Log, File.ReadAllText(shown).Trim());
+            Assert.Contains("a.txt", File.ReadAllText(RunningMain.Log));
         }
     }
 
@@ -275,27 +253,14 @@ public class MainTests : IDisposable
     public void Link_OpensTheSiteThroughCmdStart()
     {
         string asked = Path.Combine(destination, "..", "cmd.txt");
-        RunningMain.Fake("cmd", $"echo \"$@\" > \"{asked}\"");
-        try
+        using (RunningMain.Fake("cmd", $"echo \"$@\" > \"{asked}\""))
+        using (var app = new RunningMain())
         {
-            using (var app = new RunningMain())
-            {
-                var link = app.Get<LinkLabel>("linkLabel1");
-                app.Ui(() => typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) }));
-                RunningMain.WaitUntil(() => File.Exists(asked), "cmd was not started");
-                Assert.Equal("/c start https://normenia.example", File.ReadAllText(asked).Trim());
-            }
+            var link = app.Get<LinkLabel>("linkLabel1");
+            app.Ui(() => typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) }));
+            RunningMain.WaitUntil(() => File.Exists(asked), "cmd was not started");
+            Assert.Equal("/c start https://normenia.example", File.ReadAllText(asked).Trim());
         }
-        finally
-        {
-            RunningMain.Unfake("cmd");
-        }
-    }
-
-    static void Minimise(RunningMain app)
-    {
-        app.Ui(() => app.Form.WindowState = FormWindowState.Minimized);
-        RunningMain.WaitUntil(() => !app.Ui(() => app.Form.Visible), "minimising did not hide the window");
     }
 
     [Fact]
@@ -304,12 +269,13 @@ public class MainTests : IDisposable
         // Minimising needs a window manager, as on a desktop.
         var windowManager = System.Diagnostics.Process.Start("openbox");
         Thread.Sleep(1000);
-        using (new Cleanup(windowManager.Kill))
+        using (new RunningMain.Cleanup(windowManager.Kill))
         using (SlowCopier())
         using (var app = new RunningMain())
         {
-            StartSlowCopy(app, source, destination);
-            Minimise(app);
+            StartSlowCopy(app);
+            app.Ui(() => app.Form.WindowState = FormWindowState.Minimized);
+            RunningMain.WaitUntil(() => !app.Ui(() => app.Form.Visible), "minimising did not hide the window");
             Assert.True(app.Get<bool>("toolTipShown"));
 
             app.Ui(() => app.Get<ToolStripMenuItem>("esciToolStripMenuItem").PerformClick());

@@ -92,8 +92,8 @@ sealed class RunningMain : IDisposable
         }
     }
 
-    /// <summary>Puts a script of the tests' own first on PATH, in place of a stand-in.</summary>
-    public static void Fake(string name, string script)
+    /// <summary>Puts a script of the tests' own first on PATH, in place of a stand-in, until disposed.</summary>
+    public static IDisposable Fake(string name, string script)
     {
         string path = Path.Combine(Fakes, name);
         File.WriteAllText(path, "#!/bin/sh\n" + script + "\n");
@@ -102,9 +102,15 @@ sealed class RunningMain : IDisposable
         {
             Environment.SetEnvironmentVariable("PATH", Fakes + ":" + Environment.GetEnvironmentVariable("PATH"));
         }
+        return new Cleanup(() => File.Delete(path));
     }
 
-    public static void Unfake(string name) => File.Delete(Path.Combine(Fakes, name));
+    public sealed class Cleanup : IDisposable
+    {
+        readonly Action action;
+        public Cleanup(Action action) { this.action = action; }
+        public void Dispose() => action();
+    }
 
     public void Dispose()
     {
