@@ -16,7 +16,7 @@ sealed class RunningMain : IDisposable
     // the first thread that ran a window.
     static readonly BlockingCollection<RunningMain> Starts = new BlockingCollection<RunningMain>();
     public static readonly string Log = Path.Combine(Path.GetTempPath(), "bglog.txt");
-    static readonly string Fakes = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bg-fakes")).FullName;
+    static readonly string Fakes = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bg-fakes-" + Guid.NewGuid())).FullName;
 
     static RunningMain()
     {
@@ -26,7 +26,7 @@ sealed class RunningMain : IDisposable
             dir = Path.GetDirectoryName(dir.TrimEnd('/'));
         }
         string stubs = Path.Combine(dir, "stubs");
-        Environment.SetEnvironmentVariable("PATH", stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
+        Environment.SetEnvironmentVariable("PATH", Fakes + ":" + stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
         Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", "/usr/share/alsa/alsa.conf:" + Path.Combine(stubs, "asound.conf"));
         var ui = new Thread(() =>
         {
@@ -73,7 +73,7 @@ sealed class RunningMain : IDisposable
     public string Answer(DialogResult result)
     {
         Form dialog = null;
-        WaitUntil(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Modal)) != null, "no dialog was shown: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Text)));
+        WaitUntil(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Modal)) != null, "no dialog was shown");
         string text = (string)dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog) ?? dialog.Text;
         dialog.Invoke(new Action(() => dialog.DialogResult = result));
         WaitUntil(() => !Application.OpenForms.Cast<Form>().Contains(dialog), "the dialog did not close");
@@ -98,10 +98,6 @@ sealed class RunningMain : IDisposable
         string path = Path.Combine(Fakes, name);
         File.WriteAllText(path, "#!/bin/sh\n" + script + "\n");
         Process.Start("chmod", $"+x \"{path}\"").WaitForExit();
-        if (!Environment.GetEnvironmentVariable("PATH").StartsWith(Fakes))
-        {
-            Environment.SetEnvironmentVariable("PATH", Fakes + ":" + Environment.GetEnvironmentVariable("PATH"));
-        }
         return new Cleanup(() => File.Delete(path));
     }
 
