@@ -20,6 +20,9 @@ namespace BGPowerCopy
             InitializeComponent();
 
             notifyIcon.ContextMenuStrip = contextMenuStrip;
+            // Under Mono, new NotifyIcon(components) leaves the icon out of components, so closing
+            // the form never disposed it and its finalizer hung the exit while a tray was running.
+            components.Add(notifyIcon);
 
             // This instance is never started. StopBTN becomes enabled only in ActivateControl,
             // after Start, so Kill is never called on it from the Stop button.

@@ -227,9 +227,13 @@ public class MainTests : IDisposable
         }
         using (var app = new RunningMain())
         {
+            // A tray icon left undisposed hangs or crashes the exit while a system tray runs.
+            bool iconDisposed = false;
+            app.Get<NotifyIcon>("notifyIcon").Disposed += (s, e) => iconDisposed = true;
             Copy(app);
             app.Click("button1");
             Assert.True(app.Exited());
+            Assert.True(iconDisposed);
         }
     }
 
