@@ -429,7 +429,8 @@ namespace BGPowerCopy
         private void StopBTN_Click(object sender, EventArgs e)
         {
             DialogResult result = MessageBox.Show("Sei sicuro di voler interrompere la copia?", "BG-PowerCopy", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
-            if (result == DialogResult.Yes)
+            // A run that ended while the question was open has nothing to stop: Kill would throw.
+            if (result == DialogResult.Yes && !process.HasExited)
             {
                 // Set the flag before Kill so that Process_Exited, which may run at once, takes
                 // the stopped branch.

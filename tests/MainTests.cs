@@ -191,6 +191,30 @@ public class MainTests : IDisposable
             Assert.True(app.Get<System.Diagnostics.Process>("process").HasExited);
             Assert.Equal(source, app.Ui(() => app.Get<TextBox>("origineTBX").Text));
         }
+        using (var app = new RunningMain())
+        {
+            // A stopped simulation, and a Yes given after the copy had ended, leave the next copy a copy.
+            using (RunningMain.Fake("robocopy.exe", "exec sleep 30"))
+            {
+                app.Type(source, destination);
+                app.Click("TestBTN");
+                app.Click("StopBTN");
+                app.Answer(DialogResult.Yes);
+                WaitForIdle(app);
+            }
+            using (RunningMain.Fake("robocopy.exe", "exec sleep 1"))
+            {
+                app.Click("GoBTN");
+                app.Click("StopBTN");
+                RunningMain.WaitUntil(() => Application.OpenForms.Count == 3, "the copy did not end while the question was open");
+                Assert.Equal("Sei sicuro di voler interrompere la copia?", app.Answer(DialogResult.Yes));
+                // A user takes this long: answering the next dialog at once sometimes leaves Mono's loop for it running.
+                Thread.Sleep(500);
+                Assert.StartsWith("BG-PowerCopy ha terminato la copia in ", app.Answer(DialogResult.No));
+                WaitForIdle(app);
+            }
+            Copy(app);
+        }
     }
 
     [Fact]
