@@ -323,7 +323,7 @@ namespace BGPowerCopy
                 {
                     // With one element, Path.Combine returns it unchanged. GetTempPath ends with a
                     // separator, so this is the same file that DoArguments passes to /LOG.
-                    string logPath = Path.Combine(new string[]{ Path.GetTempPath() + "bglog.txt" });
+                    string logPath = Path.Combine(Path.GetTempPath() + "bglog.txt");
                     Process.Start("notepad.exe", logPath);
                 }
 
@@ -361,7 +361,7 @@ namespace BGPowerCopy
                 DialogResult result = MessageBox.Show(message, "BG-PowerCopy", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (result == DialogResult.Yes)
                 {
-                    string logPath = Path.Combine(new string[] { Path.GetTempPath() + "bglog.txt" });
+                    string logPath = Path.Combine(Path.GetTempPath() + "bglog.txt");
                     Process.Start("notepad.exe", logPath);
                 }
 
