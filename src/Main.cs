@@ -10,7 +10,7 @@ namespace BGPowerCopy
         bool processKilled;
         bool processTested;
         bool processExecuted;
-        bool processExited;
+        bool exitRequested;
         bool isCopying;
         private Process process;
         DateTime processStartTime;
@@ -299,7 +299,7 @@ namespace BGPowerCopy
 
                 // This flag is set when exit was asked for during a copy. The delayed second click
                 // reaches Application.Exit, since isCopying was turned false above.
-                if (processExited == true)
+                if (exitRequested == true)
                 {
                     // The async lambda is async void, so Invoke returns at the first await. The
                     // delay and the click then continue on the UI thread. The handler is called
@@ -483,9 +483,9 @@ namespace BGPowerCopy
         {
             if (isCopying == true)
             {
-                processExited = true;
+                exitRequested = true;
                 // Both flags must be set before Kill. processKilled routes Exited to the reset
-                // branch, and processExited makes that branch click exit again.
+                // branch, and exitRequested makes that branch click exit again.
                 processKilled = true;      
                 process.Kill();
             }
@@ -510,7 +510,7 @@ namespace BGPowerCopy
         {
             if (isCopying == true)
             {
-                processExited = true;
+                exitRequested = true;
                 processKilled = true;
                 process.Kill();
             }
